@@ -10,9 +10,11 @@ namespace JALVINO.Tool.Common.Tests
         static readonly string baseDir = AppDomain.CurrentDomain.BaseDirectory;
         static readonly string logDir = Path.Combine(baseDir, "Log");
         readonly string name = DateTime.Now.ToString("yyyyMMdd") + "screen.log";
+        readonly string todaysLog;
 
         public LoggerTests()
         {
+            todaysLog = Path.Combine(logDir, name);
             Dispose();
         }
 
@@ -38,7 +40,7 @@ namespace JALVINO.Tool.Common.Tests
             Logger.RecordString("hello");
             Logger.RecordString("second");
 
-            var lines = File.ReadAllLines(Path.Combine(logDir, name));
+            var lines = File.ReadAllLines(todaysLog);
             Assert.Equal(2, lines.Length);
             AssertLine(lines[0], "hello");
             AssertLine(lines[1], "second");
@@ -48,12 +50,12 @@ namespace JALVINO.Tool.Common.Tests
         public void PastFiveMegabytesCopiesToBaseDirectoryAndStartsFresh()
         {
             Directory.CreateDirectory(logDir);
-            File.WriteAllText(Path.Combine(logDir, name), new string('x', 5 * 1024 * 1024 + 1));
+            File.WriteAllText(todaysLog, new string('x', 5 * 1024 * 1024 + 1));
 
             Logger.RecordString("fresh");
 
             Assert.Equal(5 * 1024 * 1024 + 1, new FileInfo(Path.Combine(baseDir, name)).Length);
-            var lines = File.ReadAllLines(Path.Combine(logDir, name));
+            var lines = File.ReadAllLines(todaysLog);
             Assert.Single(lines);
             AssertLine(lines[0], "fresh");
         }
@@ -68,7 +70,7 @@ namespace JALVINO.Tool.Common.Tests
                 File.WriteAllText(path, "old");
                 File.SetCreationTime(path, DateTime.Now.AddDays(i - 10));
             }
-            File.WriteAllText(Path.Combine(logDir, name), "");
+            File.WriteAllText(todaysLog, "");
 
             Logger.RecordString("prune");
 
